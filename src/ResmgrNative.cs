@@ -10,7 +10,7 @@ public class ResmgrNative
     public LocalVersion verLocal = new LocalVersion( Application.persistentDataPath + "/vercache" );
 }
 
-// The resources on this device: a group a folder, a ResInfo a file, named less its extension.
+// A group a folder of vercache/, a ResInfo a file there, named less its extension.
 public class LocalVersion
 {
     public class ResInfo

@@ -1,4 +1,4 @@
-// Stand-in for the Bugly SDK: nothing is sent; each report is a line on standard output.
+// Stand-in for the Bugly SDK: reports are printed, not sent.
 using System;
 using UnityEngine;
 namespace com.tencent.bugly.unity3d;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using static System.Buffers.Binary.BinaryPrimitives;
 namespace UnityEngine;
 
 public enum LogType { Warning, Error, Exception }
@@ -39,7 +38,6 @@ public class GameObject : Object
 
 public class Component : Object
 {
-    // Every live component: for GetComponent, Find and frames.
     internal static List<Component> all = new();
     public Component() => all.Add(this);
     public GameObject gameObject;
@@ -74,21 +72,16 @@ public record struct Vector3(float x, float y, float z)
     public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
 }
 
-public class Texture2D(int width, int height) : Object
+// Decodes no pixels.
+public class Texture2D : Object
 {
-    public int width = width, height = height;
-    // Decodes no pixels: reads the size from a PNG header.
-    public bool LoadImage(byte[] data)
-    {
-        width = ReadInt32BigEndian(data.AsSpan(16));
-        height = ReadInt32BigEndian(data.AsSpan(20));
-        return true;
-    }
+    public Texture2D(int width, int height) { }
+    public bool LoadImage(byte[] data) => data.Length > 0;
 }
 
 public static class Application
 {
-    internal static Action<string, string, LogType> callbacks;
+    public static Action<string, string, LogType> callbacks;
     public static void RegisterLogCallback(Action<string, string, LogType> handler) => callbacks += handler;
     public static string persistentDataPath => Directory.GetCurrentDirectory();
 }
@@ -104,5 +97,4 @@ public static class Resources
 public static class Debug
 {
     public static void LogError(string message) => Application.callbacks?.Invoke(message, Environment.StackTrace, LogType.Error);
-    public static void LogWarning(string message) => Application.callbacks?.Invoke(message, Environment.StackTrace, LogType.Warning);
 }

@@ -13,7 +13,7 @@ public class Tests
         Console.SetIn(new StringReader(""));
         Player.Main();
         Transform root = Driver.Instance.UIRoot.transform;
-        Debug.LogWarning("careful");
+        Application.callbacks("careful", "", LogType.Warning);
         Assert.Null(root.Find("DebugPopItem"));
         Debug.LogError("first");
         Debug.LogError("boom");
@@ -31,14 +31,12 @@ public class Tests
     {
         Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
         Directory.CreateDirectory("vercache/common");
-        var png = new byte[24];
-        png[19] = 7;
-        File.WriteAllBytes("vercache/common/logo.png", png);
+        File.WriteAllBytes("vercache/common/logo.png", [1]);
         TexturePro.ITexure2DProxy first = null, second = null;
         TexturePro.Instance.LoadTexture("logo", proxy => first = proxy);
         TexturePro.Instance.LoadTexture("logo", proxy => second = proxy);
         Assert.Same(first.tex, second.tex);
-        Assert.Equal(("logo", 7), (first.tex.name, first.tex.width));
+        Assert.Equal("logo", first.tex.name);
         first.UnLoad();
         Assert.Null(first.tex);
     }
