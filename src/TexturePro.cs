@@ -9,10 +9,15 @@ public class TexturePro
         {
             this.name = name;
             this.tex = tex;
+            Instance.refCount[name] = Instance.refCount.GetValueOrDefault( name ) + 1;
         }
         public void UnLoad()
         {
-            Object.Destroy( tex );
+            if ( tex != null && --Instance.refCount[name] == 0 )
+            {
+                Instance.textureMap.Remove( name );
+                Object.Destroy( tex );
+            }
             tex = null;
         }
         public string name { get; private set; }
@@ -37,6 +42,7 @@ public class TexturePro
         }
     }
     private Dictionary<string, Texture2D> textureMap = new Dictionary<string, Texture2D>();
+    private Dictionary<string, int> refCount = new Dictionary<string, int>();
     private Texture2D GetTexture( string name )
     {
         if ( textureMap.ContainsKey( name ) )
@@ -69,7 +75,7 @@ public class TexturePro
         info.BeginLoadTexture2D( (Texture2D tex2, string tag) =>
          {
              // Only the first texture stored under a name is kept, so later loads of that name are
-             // served from the map.
+             // served from the map while a proxy holds it.
              this.AddTexture2D( name, tex2 );
              onFinish( new Texture2DProxy( name, tex2 ) );
          } );

@@ -37,7 +37,13 @@ public class Tests
         TexturePro.Instance.LoadTexture("logo", proxy => second = proxy);
         Assert.Same(first.tex, second.tex);
         Assert.Equal("logo", first.tex.name);
+        var shared = second.tex;
         first.UnLoad();
-        Assert.Null(first.tex);
+        TexturePro.Instance.LoadTexture("logo", proxy => first = proxy);
+        Assert.Same(shared, first.tex);
+        first.UnLoad();
+        second.UnLoad();
+        TexturePro.Instance.LoadTexture("logo", proxy => first = proxy);
+        Assert.NotSame(shared, first.tex);
     }
 }
